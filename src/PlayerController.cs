@@ -63,8 +63,8 @@ public class PlayerController : MonoBehaviour {
 		//checks if the player collides with an object or scene change
 		//then if a key is pressed, the corresponding scene is loaded
 		if (collidingWith != "nothing") {
-			// Roulette does nothing in this controller.
 			if (collidingWith == "roulette" && Input.GetKeyDown("space")) {
+				Application.LoadLevel(6);
 			}
 			else if (collidingWith == "slots" && Input.GetKeyDown("space")) {
 				Application.LoadLevel(4);
