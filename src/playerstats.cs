@@ -16,8 +16,7 @@ public class playerstats : StateMachineBehaviour {
 			float playerMercy = animator.GetFloat("mercyTimer");
 			animator.SetFloat ("mercyTimer", playerMercy - Time.deltaTime);
 
-			// Checks for a value below zero, so landing exactly on 0 leaves the particles running.
-			if(animator.GetFloat ("mercyTimer")<0){
+			if(animator.GetFloat ("mercyTimer")<=0){
 				animator.gameObject.GetComponent<ParticleSystem> ().emissionRate = 0;
 			}
 		}
