@@ -35,8 +35,8 @@ namespace UnityEngine {
 
 	public class Animator : Behaviour {
 		// The controller: the first state is the one it starts in.
-		public readonly List<AnimatorState> states = new List<AnimatorState>();
-		public readonly Dictionary<string, string> triggers = new Dictionary<string, string>();
+		readonly List<AnimatorState> states = new List<AnimatorState>();
+		readonly Dictionary<string, string> triggers = new Dictionary<string, string>();
 		public Dictionary<string, float> floats = new Dictionary<string, float>();
 		public Dictionary<string, int> ints = new Dictionary<string, int>();
 		public List<StateMachineBehaviour> behaviours = new List<StateMachineBehaviour>();
