@@ -8,7 +8,7 @@ public class BattleTests : GameTest {
 	[Fact]
 	public void ArrowsWalkTheFighterZAttacksAndEscapeQuits() {
 		Engine.Load(1);
-		GameObject player = Find("Player");
+		GameObject player = GameObject.Find("Player");
 		Animator animator = player.GetComponent<Animator>();
 		Press(KeyCode.LeftArrow);
 		Frames(64);
@@ -29,11 +29,11 @@ public class BattleTests : GameTest {
 	[Fact]
 	public void WeaponHitsTakeHpWithMercyAndTheKillingBlowPays() {
 		Engine.Load(1);
-		GameObject flandre = Find("Flandre");
+		GameObject flandre = GameObject.Find("Flandre");
 		Animator enemy = flandre.GetComponent<Animator>();
 		int hp = enemy.GetInteger("HP");
-		Engine.Trigger(Find("weapon"), flandre);
-		Engine.Trigger(Find("weapon"), flandre);
+		Engine.Trigger(GameObject.Find("weapon"), flandre);
+		Engine.Trigger(GameObject.Find("weapon"), flandre);
 		Assert.Equal(hp - 1, enemy.GetInteger("HP"));
 		Assert.Equal(3f, enemy.GetFloat("mercyTimer"));
 		Assert.Equal(10f, flandre.GetComponent<ParticleSystem>().emissionRate);
@@ -41,11 +41,11 @@ public class BattleTests : GameTest {
 		Frames(3 * 64);
 		Assert.Equal(0f, flandre.GetComponent<ParticleSystem>().emissionRate);
 		while (enemy.GetInteger("HP") > 1) {
-			Engine.Trigger(Find("weapon"), flandre);
+			Engine.Trigger(GameObject.Find("weapon"), flandre);
 			Frames(3 * 64);
 		}
 		Assert.Equal(100, moneyScript.money);
-		Engine.Trigger(Find("weapon"), flandre);
+		Engine.Trigger(GameObject.Find("weapon"), flandre);
 		Assert.Equal(100 + enemy.GetInteger("reward"), moneyScript.money);
 	}
 
@@ -53,7 +53,7 @@ public class BattleTests : GameTest {
 	public void EnemiesMoveOrAttackFromIdleAndPillarsEndThemselves() {
 		UnityEngine.Random.seed = 1;
 		Engine.Load(1);
-		GameObject flandre = Find("Flandre");
+		GameObject flandre = GameObject.Find("Flandre");
 		Animator enemy = flandre.GetComponent<Animator>();
 		Vector3 start = flandre.transform.position;
 		Engine.Frame();
@@ -73,7 +73,7 @@ public class BattleTests : GameTest {
 	public void LinkFacesTheWayItWalks() {
 		UnityEngine.Random.seed = 2;
 		Engine.Load(2);
-		GameObject link = Find("Link");
+		GameObject link = GameObject.Find("Link");
 		Animator enemy = link.GetComponent<Animator>();
 		HashSet<int> facings = new HashSet<int>();
 		for (int i = 0; i < 64 * 30; i++) {
@@ -90,11 +90,11 @@ public class BattleTests : GameTest {
 	[Fact]
 	public void EnemyHitsHurtThePlayerUntilTheMercyTimeEnds() {
 		Engine.Load(1);
-		GameObject player = Find("Player");
+		GameObject player = GameObject.Find("Player");
 		Animator animator = player.GetComponent<Animator>();
 		Press(KeyCode.RightArrow);
-		Engine.Trigger(Find("claws"), player);
-		Engine.Trigger(Find("claws"), player);
+		Engine.Trigger(GameObject.Find("claws"), player);
+		Engine.Trigger(GameObject.Find("claws"), player);
 		Assert.Equal(4, animator.GetInteger("HP"));
 		Assert.Equal(0f, animator.GetFloat("xvel"));
 		Assert.Equal(10f, player.GetComponent<ParticleSystem>().emissionRate);
@@ -109,11 +109,11 @@ public class BattleTests : GameTest {
 	[Fact]
 	public void DeathEventsLoadGameOverAndTheAlley() {
 		Engine.Load(1);
-		Engine.Send(Find("Player"), "isDead");
+		Engine.Send(GameObject.Find("Player"), "isDead");
 		Engine.Frame();
 		Assert.Equal(7, Engine.level);
 		Engine.Load(2);
-		Engine.Send(Find("Link"), "isDead");
+		Engine.Send(GameObject.Find("Link"), "isDead");
 		Engine.Frame();
 		Assert.Equal(0, Engine.level);
 	}

@@ -6,7 +6,7 @@ public class GamblingTests : GameTest {
 	[Fact]
 	public void SlotsTakeFiveAndPayByWhatTheWheelsShow() {
 		Engine.Load(4);
-		slotController[] wheels = new[] { 1, 2, 3 }.Select(i => Find("slotWheel_" + i).GetComponent<slotController>()).ToArray();
+		slotController[] wheels = new[] { 1, 2, 3 }.Select(i => GameObject.Find("slotWheel_" + i).GetComponent<slotController>()).ToArray();
 		Press(KeyCode.Space);
 		Assert.Equal(95, moneyScript.money);
 		Assert.True(RunUntil(() => !wheels[2].spinning));
@@ -26,15 +26,15 @@ public class GamblingTests : GameTest {
 	[Fact]
 	public void DiceStopOnTheirChosenFacesAndPayASumOrAParity() {
 		Engine.Load(5);
-		diceController table = Find("diceTable").GetComponent<diceController>();
+		diceController table = GameObject.Find("diceTable").GetComponent<diceController>();
 		foreach (string guess in new[] { "even", "7" }) {
 			moneyScript.money = 100;
 			Type(guess);
 			Press(KeyCode.Space);
 			Assert.Equal(95, moneyScript.money);
 			Assert.True(RunUntil(() => table.ready));
-			Sprite face1 = Find("dice_0").GetComponent<SpriteRenderer>().sprite;
-			Sprite face2 = Find("dice_1").GetComponent<SpriteRenderer>().sprite;
+			Sprite face1 = GameObject.Find("dice_0").GetComponent<SpriteRenderer>().sprite;
+			Sprite face2 = GameObject.Find("dice_1").GetComponent<SpriteRenderer>().sprite;
 			Assert.Same(table.diceFace1, face1);
 			Assert.Same(table.diceFace2, face2);
 			int sum = int.Parse(face1.name.Split('_')[1]) + int.Parse(face2.name.Split('_')[1]) + 2;
@@ -46,7 +46,7 @@ public class GamblingTests : GameTest {
 	[Fact]
 	public void RouletteTurnsAndPaysTheColourItEndsOn() {
 		Engine.Load(6);
-		rouletteScript wheel = Find("rouletteWheel").GetComponent<rouletteScript>();
+		rouletteScript wheel = GameObject.Find("rouletteWheel").GetComponent<rouletteScript>();
 		Type("red");
 		Press(KeyCode.Space);
 		Assert.Equal(95, moneyScript.money);

@@ -38,8 +38,4 @@ public abstract class GameTest {
 		}
 		return done();
 	}
-
-	protected static GameObject Find(string name) {
-		return GameObject.Find(name);
-	}
 }

@@ -14,10 +14,10 @@ public class WalkingTests : GameTest {
 	[Fact]
 	public void CasinoWalksAndSpaceLoadsTheTouchedMachine() {
 		Engine.Load(3);
-		Animator walk = Find("Player").GetComponent<Animator>();
+		Animator walk = GameObject.Find("Player").GetComponent<Animator>();
 		Press(KeyCode.UpArrow);
 		Frames(63);
-		Assert.Equal(2f, Find("Player").transform.position.y);
+		Assert.Equal(2f, GameObject.Find("Player").transform.position.y);
 		Assert.Equal("Walk_North", walk.state.name);
 		Engine.Release(KeyCode.UpArrow);
 		Engine.Frame();
@@ -25,7 +25,7 @@ public class WalkingTests : GameTest {
 
 		foreach ((string machine, int level) in new[] { ("slotMachine", 4), ("diceTable", 5), ("rouletteWheel", 6) }) {
 			Engine.Load(3);
-			Engine.Touch(Find("Player"), Find(machine));
+			Engine.Touch(GameObject.Find("Player"), GameObject.Find(machine));
 			Frames(5);
 			Assert.Equal(3, Engine.level);
 			Press(KeyCode.Space);
@@ -33,11 +33,11 @@ public class WalkingTests : GameTest {
 		}
 
 		Engine.Load(3);
-		Engine.Touch(Find("Player"), Find("slotMachine"));
-		Engine.Part(Find("Player"), Find("slotMachine"));
+		Engine.Touch(GameObject.Find("Player"), GameObject.Find("slotMachine"));
+		Engine.Part(GameObject.Find("Player"), GameObject.Find("slotMachine"));
 		Press(KeyCode.Space);
 		Assert.Equal(3, Engine.level);
-		Engine.Touch(Find("Player"), Find("alleyDoor"));
+		Engine.Touch(GameObject.Find("Player"), GameObject.Find("alleyDoor"));
 		Engine.Frame();
 		Assert.Equal(0, Engine.level);
 	}
@@ -51,12 +51,12 @@ public class WalkingTests : GameTest {
 			Assert.EndsWith("(Clone)", walker.name);
 			Assert.Equal(walker.name.Contains("Left") ? 18f : -18f, walker.transform.position.x);
 			Assert.InRange(walker.transform.position.y, -0.5f, 3f);
-			Engine.Trigger(Find("Player"), walker);
+			Engine.Trigger(GameObject.Find("Player"), walker);
 			Engine.Frame();
 			Assert.Equal(level, Engine.level);
 		}
 		Engine.Load(0);
-		Engine.Trigger(Find("Player"), Find("Door"));
+		Engine.Trigger(GameObject.Find("Player"), GameObject.Find("Door"));
 		Engine.Frame();
 		Assert.Equal(3, Engine.level);
 	}
