@@ -32,6 +32,8 @@ public class diceController : MonoBehaviour {
 	private int roll2;
 	private int result;
 	private int guess;
+	//the odd or even bet as placed, kept while the dice roll
+	private string playerBet;
 
 	//how long to roll for
 	private float rollTime;
@@ -81,7 +83,7 @@ public class diceController : MonoBehaviour {
 			//try to see if the player put in anything, if it's a valid int then use it
 			if(int.TryParse(playerInput, out guess)){
 				//can change the upper and lower bounds
-				if(guess < 13 && guess >= 0){
+				if(guess < 13 && guess >= 2){
 					//bool to set the correct input variable
 					correctInput = 2;
 					//marks that the guess is a int
@@ -92,6 +94,7 @@ public class diceController : MonoBehaviour {
 			else if(playerInput=="odd" || playerInput == "even"){
 				correctInput = 2;
 				guessIsString=true; 
+				playerBet = playerInput;
 			}
 			//if something did get guessed, continue running and reset/randomize all the things needed to run
 			if(correctInput==2){
@@ -161,11 +164,11 @@ public class diceController : MonoBehaviour {
 				}
 				//if guess is str, compare
 				else if(guessIsString){
-					if(playerInput == "odd" && result % 2==1){
+					if(playerBet == "odd" && result % 2==1){
 						Debug.Log("You win!");
 						moneyScript.money+=10;
 					}
-					else if(playerInput == "even" && result % 2==0){
+					else if(playerBet == "even" && result % 2==0){
 						Debug.Log("You win!");
 						moneyScript.money+=10;
 					}

@@ -8,6 +8,7 @@ public class rouletteScript : MonoBehaviour
 	public float secondSpinning;
 	public float interval;
 	public string playerInput;
+	private string playerBet;
 	public bool correctInput = true;
 	private int rouletteSpot = 1;
 	private string currentSpot = "green";
@@ -22,6 +23,7 @@ public class rouletteScript : MonoBehaviour
 			if (this.playerInput == "red" || this.playerInput == "black" || this.playerInput == "green")
 			{
 				moneyScript.money -= 5;
+				this.playerBet = this.playerInput;
 				this.spinning = true;
 				this.interval = UnityEngine.Random.Range(4f, 6f);
 			}
@@ -69,16 +71,16 @@ public class rouletteScript : MonoBehaviour
 				this.timeSpinning = 0f;
 				this.interval = 0f;
 				this.correctInput = true;
-				if (this.currentSpot == this.playerInput)
+				if (this.currentSpot == this.playerBet)
 				{
 					Debug.Log("You Win!");
-					if (this.playerInput == "black" || this.playerInput == "red")
+					if (this.playerBet == "black" || this.playerBet == "red")
 					{
 						// The stake of 5 was already taken, so a colour win nets +5 and a green
 						// win nets +60.
 						moneyScript.money += 10;
 					}
-					else if (this.playerInput == "green")
+					else if (this.playerBet == "green")
 					{
 						moneyScript.money += 65;
 					}

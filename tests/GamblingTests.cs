@@ -32,6 +32,8 @@ public class GamblingTests : GameTest {
 			Type(guess);
 			Press(KeyCode.Space);
 			Assert.Equal(95, moneyScript.money);
+			// The bet stands though the field changes while the dice roll.
+			Type("odd");
 			Assert.True(RunUntil(() => table.ready));
 			Sprite face1 = GameObject.Find("dice_0").GetComponent<SpriteRenderer>().sprite;
 			Sprite face2 = GameObject.Find("dice_1").GetComponent<SpriteRenderer>().sprite;
@@ -48,9 +50,12 @@ public class GamblingTests : GameTest {
 		Engine.Load(6);
 		rouletteScript wheel = GameObject.Find("rouletteWheel").GetComponent<rouletteScript>();
 		Type("red");
+		// A seed that ends on black, so the bet stands though the field changes while the wheel turns.
+		UnityEngine.Random.seed = 1;
 		Press(KeyCode.Space);
 		Assert.Equal(95, moneyScript.money);
 		int start = Engine.frame;
+		Type("black");
 		Assert.True(RunUntil(() => !wheel.spinning));
 		Assert.InRange(Engine.frame - start, 4 * 64 - 1, 6 * 64);
 		string spot = Engine.happenings.Last(h => h == "log: red" || h == "log: black" || h == "log: green");
