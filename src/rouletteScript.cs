@@ -18,7 +18,7 @@ public class rouletteScript : MonoBehaviour
 	}
 	private void Update()
 	{
-		if (UnityEngine.Input.GetKeyDown("space") && !this.spinning)
+		if (Input.GetKeyDown("space") && !this.spinning)
 		{
 			if (this.playerInput == "red" || this.playerInput == "black" || this.playerInput == "green")
 			{
@@ -61,7 +61,7 @@ public class rouletteScript : MonoBehaviour
 				}
 				// 9.72973 degrees is about 360/37, so each step turns the wheel one spot and 37
 				// steps make a full turn.
-				base.transform.Rotate(Vector3.forward, 9.72973f);
+				transform.Rotate(Vector3.forward, 9.72973f);
 				this.secondSpinning = 0f;
 			}
 			if (this.timeSpinning >= this.interval && this.spinning)
@@ -87,21 +87,21 @@ public class rouletteScript : MonoBehaviour
 				}
 			}
 		}
-		if (UnityEngine.Input.GetKeyDown("backspace") && !this.spinning)
+		if (Input.GetKeyDown("backspace") && !this.spinning)
 		{
-			UnityEngine.Application.LoadLevel(3);
+			Application.LoadLevel(3);
 		}
 	}
 	private void OnGUI()
 	{
-		UnityEngine.GUI.Label(new Rect(10f, 70f, 300f, 20f), "Press Space to play [Cost: 5] or Backspace to return to casino.");
-		UnityEngine.GUI.Label(new Rect(10f, 10f, 300f, 20f), "Enter 'black' (2X $), 'red' (2X $), or 'green' (12X $):");
-		UnityEngine.GUI.Label(new Rect(10f, 30f, 100f, 20f), "Money: " + moneyScript.money.ToString());
+		GUI.Label(new Rect(10f, 70f, 300f, 20f), "Press Space to play [Cost: 5] or Backspace to return to casino.");
+		GUI.Label(new Rect(10f, 10f, 300f, 20f), "Enter 'black' (2X $), 'red' (2X $), or 'green' (12X $):");
+		GUI.Label(new Rect(10f, 30f, 100f, 20f), "Money: " + moneyScript.money.ToString());
 		// The 5-character limit fits the longest choices, "black" and "green".
-		this.playerInput = UnityEngine.GUI.TextField(new Rect(305f, 10f, 40f, 20f), this.playerInput, 5);
+		this.playerInput = GUI.TextField(new Rect(305f, 10f, 40f, 20f), this.playerInput, 5);
 		if (!this.spinning && !this.correctInput)
 		{
-			UnityEngine.GUI.Label(new Rect(305f, 30f, 480f, 20f), "Incorrect input!");
+			GUI.Label(new Rect(305f, 30f, 480f, 20f), "Incorrect input!");
 		}
 	}
 }
