@@ -5,9 +5,6 @@ using UnityEngine;
 /// </summary>
 public class returnToCasinoBtnScript : MonoBehaviour
 {
-    public returnToCasinoBtnScript()
-    {
-    }
 	private void Start()
 	{
 	}
