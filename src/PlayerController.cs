@@ -2,10 +2,10 @@ using UnityEngine;
 
 //handles player movement and the loading of scenes
 
+/// <summary>
+/// Walks the player with axis input and loads the game scenes on Space at the right machine.
+/// </summary>
 public class PlayerController : MonoBehaviour {
-	/// <summary>
-	/// Walks the player with axis input and loads the game scenes on Space at the right machine.
-	/// </summary>
 	Animator animator;
 	float speed = 2.0f;
 
@@ -24,8 +24,7 @@ public class PlayerController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		//get up and sideway input
-		float up = Input
-			.GetAxis("Vertical");
+		float up = Input.GetAxis("Vertical");
 		float side = Input.GetAxis ("Horizontal");
 
 		//flag to check if the player is moving

@@ -2,15 +2,15 @@ using UnityEngine;
 
 //handles dice displaying and outcome for dice scene
 
+/// <summary>
+/// Betting on the sum or parity of two dice; the faces are chosen before the roll animation
+/// starts.
+/// </summary>
 public class diceController : MonoBehaviour {
 	//variables needed with default set
 	public Sprite diceFace1;
 	public Sprite diceFace2;
 
-	/// <summary>
-	/// Betting on the sum or parity of two dice; the faces are chosen before the roll animation
-	/// starts.
-	/// </summary>
 	public Animator diceAnimator1;
 	public Animator diceAnimator2;
 
